@@ -54,7 +54,7 @@ namespace UnityEngine {
 		public static void Run(float seconds) {
 			for (int frame = 0; frame < Math.Round(seconds / 0.02); frame++) {
 				Time.now += 0.02 * Time.timeScale;
-				Each(Time.timeScale > 0 ? "FixedUpdate" : "");
+				if (Time.timeScale > 0) Each("FixedUpdate");
 				Each("Update");
 				Each("RunDueInvokes");
 			}
