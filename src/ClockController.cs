@@ -35,10 +35,10 @@ public class ClockController : MonoBehaviour {
 				minutes++;
 					}
 			float hudreth = t-Mathf.Floor(t);
-			strClock = string.Format("{0:00}:{1:00}:{2:000}",minutes,seconds,(hudreth)*100);
+			strClock = string.Format("{0:00}:{1:00}:{2:000}",minutes,seconds,(hudreth)*1000);
 				textMesh.text = strClock;
-			// Example: 1 min, 5 s, fraction 0.3 gives 60000 + 5000 + 30 = 65030.
-			intTotalTime =(int) ((hudreth) *100) + (int)(seconds*1000) +(int) ((minutes) * 60 * 1000);
+			// Example: 1 min, 5 s, fraction 0.3 gives 60000 + 5000 + 300 = 65300.
+			intTotalTime =(int) ((hudreth) *1000) + (int)(seconds*1000) +(int) ((minutes) * 60 * 1000);
 				} 
 	}
 

@@ -111,7 +111,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static float Floor(float f) { return MathF.Floor(f); }
 	}
 
 	public static class Random {

@@ -100,7 +100,8 @@ public class GameTests {
 		Assert.Equal ("", Find<TextMesh> ("Clock").text);
 		Input.axes ["Vertical"] = 1;
 		GameObject.Run (1.5f);
-		Assert.StartsWith ("00:01:", Find<TextMesh> ("Clock").text);
+		Assert.Equal ("00:01:460", Find<TextMesh> ("Clock").text);
+		Assert.Equal (1460, ClockController.intTotalTime);
 	}
 
 	static float GhostAfterDrive (string track) {
