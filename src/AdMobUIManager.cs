@@ -35,24 +35,24 @@ public class AdMobUIManager : MonoBehaviour
         if (ShouldShowAds ())
         {
             Debug.Log("AdMob 2");
-            string _string = PlayerPrefs.GetString(ADMOB_ID);
+            string appId = PlayerPrefs.GetString(ADMOB_ID);
             // On first run, one of the two app IDs is picked at random, about half and half, and
             // saved so the player keeps that banner format on every later launch.
-            if (_string == null || _string.Trim().Length == 0)
+            if (appId == null || appId.Trim().Length == 0)
             {
-                if ((UnityEngine.Random.Range(0, 2147483647) % 2) == 0)
+                if ((UnityEngine.Random.Range(0, int.MaxValue) % 2) == 0)
                 {
-                    _string = this.androidAppID;
+                    appId = this.androidAppID;
                 }
                 else
                 {
-                    _string = this.androidSmartAppID;
+                    appId = this.androidSmartAppID;
                 }
-                PlayerPrefs.SetString(ADMOB_ID, _string);
+                PlayerPrefs.SetString(ADMOB_ID, appId);
             }
             // The banner format follows the stored ID: the plain app ID gets a 320x50 banner, any
             // other value a smart banner.
-            if (_string == this.androidAppID)
+            if (appId == this.androidAppID)
             {
                 this.adMobAndroidAd = AdMobAndroidAd.phone320x50;
             }
@@ -60,8 +60,8 @@ public class AdMobUIManager : MonoBehaviour
             {
                 this.adMobAndroidAd = AdMobAndroidAd.smartBanner;
             }
-            Debug.Log("AppiId: " + _string);
-            AdMobAndroid.init(_string);
+            Debug.Log("AppiId: " + appId);
+            AdMobAndroid.init(appId);
             if (this.listOfTestDevices != null)
             {
                 AdMobAndroid.setTestDevices(this.listOfTestDevices);
