@@ -34,11 +34,11 @@ public class ClockController : MonoBehaviour {
 				seconds = 0;
 				minutes++;
 					}
-			float hudreth = t-Mathf.Floor(t);
-			strClock = string.Format("{0:00}:{1:00}:{2:000}",minutes,seconds,(hudreth)*1000);
+			float fraction = t-Mathf.Floor(t);
+			strClock = string.Format("{0:00}:{1:00}:{2:000}",minutes,seconds,fraction*1000);
 				textMesh.text = strClock;
 			// Example: 1 min, 5 s, fraction 0.3 gives 60000 + 5000 + 300 = 65300.
-			intTotalTime =(int) ((hudreth) *1000) + (int)(seconds*1000) +(int) ((minutes) * 60 * 1000);
+			intTotalTime =(int) (fraction *1000) + (int)(seconds*1000) +(int) (minutes * 60 * 1000);
 				} 
 	}
 
