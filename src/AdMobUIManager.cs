@@ -17,10 +17,6 @@ public class AdMobUIManager : MonoBehaviour
     public string[] listOfTestDevices;
     private static AdMobUIManager instance;
 
-    public AdMobUIManager()
-    {
-    }
-
     public static AdMobUIManager sharedInstace()
     {
         return instance;
